@@ -208,7 +208,7 @@ public class Goal2a : MonoBehaviour {
 		audio.Play ();
 		UIManager = GameObject.Find ("UIManager");
 		ui = UIManager.GetComponent<LevelUIManager> ();
-		PlayerPrefs.SetInt ("IsLevel2bCompleted", 1);
+		PlayerPrefs.SetInt ("IsLevel2aCompleted", 1);
 		// Save writes the completion flag and any flags set above to disk before the completion
 		// screen is shown.
 		PlayerPrefs.Save ();

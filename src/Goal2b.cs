@@ -207,7 +207,7 @@ public class Goal2b : MonoBehaviour {
 		audio.Play ();
 		UIManager = GameObject.Find ("UIManager");
 		ui = UIManager.GetComponent<LevelUIManager> ();
-		PlayerPrefs.SetInt ("IsLevel2cCompleted", 1);
+		PlayerPrefs.SetInt ("IsLevel2bCompleted", 1);
 		// Save flushes the level flag and any collection flags to disk before the completion
 		// screen appears.
 		PlayerPrefs.Save ();

@@ -10,7 +10,7 @@ public class SwitchToLevel4 : MonoBehaviour {
 	/// <summary>
 	/// Loads the scene named levelstart, which must be in the build.
 	/// </summary>
-	void OnCollide()
+	void OnCollisionEnter()
 	{
 		Application.LoadLevel("levelstart");
 	}
