@@ -46,11 +46,6 @@ namespace UnityEngine
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
 
-		public static Vector3 operator *(float d, Vector3 a)
-		{
-			return a * d;
-		}
-
 		/// <summary>From a towards b by t, with t held to 0..1.</summary>
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
