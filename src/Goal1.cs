@@ -129,10 +129,12 @@ public class Goal1 : MonoBehaviour
 			counter += Time.deltaTime;
 	}
 	/// <summary>
-	/// Runs for any collider that enters, whatever its tag.
+	/// Runs for any collider that enters; only the player completes the level.
 	/// </summary>
 	void OnTriggerEnter (Collider other)
 	{
+		if (other.tag != "Player")
+			return;
 		// The displays are looked up again on every entry, so both must be in the scene by then.
 		td =  FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;
 		gd = FindObjectOfType(typeof(GemDisplay)) as GemDisplay; 
@@ -146,10 +148,11 @@ public class Goal1 : MonoBehaviour
 		{
 			PlayerPrefs.SetInt ("TrophyCollected1a", 1); //this changes the value of TrophyCollected1a to 1
 			Social.localUser.Authenticate (success => {
-				// "one >" the sum means no trophy flag was saved yet, so a sum of 0 reports the
-				// first-trophy achievement.
-				if (success && one > (tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e)) {
-					Social.ReportProgress("ACHIEVEMENT_ID_02", 100.0, success2 => {});
+				if (success) {
+					// "one >" the sum means no trophy flag was saved yet, so a sum of 0 reports the
+					// first-trophy achievement.
+					if (one > (tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e))
+						Social.ReportProgress("ACHIEVEMENT_ID_02", 100.0, success2 => {});
 					// The + 1 counts the flag just saved, because the fields still hold the values
 					// read in Start.
 					if (three == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1){
@@ -175,8 +178,9 @@ public class Goal1 : MonoBehaviour
 		{
 			PlayerPrefs.SetInt ("GemCollected1a", 1);
 			Social.localUser.Authenticate (success => {
-				if (success && one > (gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e)) {
-					Social.ReportProgress("ACHIEVEMENT_ID_10", 100.0, success2 => {});
+				if (success) {
+					if (one > (gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e))
+						Social.ReportProgress("ACHIEVEMENT_ID_10", 100.0, success2 => {});
 					if (three == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e + 1)
 				{	Social.ReportProgress("ACHIEVEMENT_ID_09", 100.0, success2 => {});} else
 					if (five == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e + 1)

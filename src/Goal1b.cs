@@ -121,10 +121,12 @@ public class Goal1b : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Fires for any collider entering, not only the player, and completes the level each time.
+	/// Fires for any collider entering; the player completes the level each time.
 	/// </summary>
 	void OnTriggerEnter (Collider other)
 	{
+		if (other.tag != "Player")
+			return;
 
 		// Scene must contain a TrophyDisplay and GemDisplay or the casts yield null and the next
 		// lines throw.

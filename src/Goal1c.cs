@@ -116,10 +116,12 @@ public class Goal1c : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Runs for every entering collider and marks 1c complete each time.
+	/// Runs for every entering collider; the player marks 1c complete each time.
 	/// </summary>
 	void OnTriggerEnter (Collider other)
 	{
+		if (other.tag != "Player")
+			return;
 		// Both displays must exist in the scene or reading their counts throws.
 		td = (TrophyDisplay)FindObjectOfType(typeof(TrophyDisplay));
 		gd = (GemDisplay)FindObjectOfType(typeof(GemDisplay));

@@ -118,6 +118,8 @@ public class Goal1d : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
+		if (other.tag != "Player")
+			return;
 		td = FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;
 		gd = FindObjectOfType(typeof(GemDisplay)) as GemDisplay;
 
@@ -133,36 +135,36 @@ public class Goal1d : MonoBehaviour
 			Social.localUser.Authenticate((bool success) => {
 				if (success)
 				{
-					// The gem flags are all 0 or 1, so this holds only while no gem flag is set on
+					// The trophy flags are all 0 or 1, so this holds only while no trophy flag is set on
 					// any stage, as read in Start.
-					if(one > gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e)
+					if(one > tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e)
 					{
 						Social.ReportProgress("ACHIEVEMENT_ID_C", 100.0f, (bool success2) => {
 						});
+					}
 
-						// The tc flags were read in Start, before TrophyCollected1d was set above,
-						// so the +1 counts this stage. Example: two earlier stages flagged gives 2
-						// + 1 = 3.
-						if(three == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {
-							});
-						}
-						else if(five == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {
-							});
-						}
-						else if(ten == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {
-							});
-						}
-						else if(fifteen == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {
-							});
-						}
+					// The tc flags were read in Start, before TrophyCollected1d was set above,
+					// so the +1 counts this stage. Example: two earlier stages flagged gives 2
+					// + 1 = 3.
+					if(three == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {
+						});
+					}
+					else if(five == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {
+						});
+					}
+					else if(ten == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {
+						});
+					}
+					else if(fifteen == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {
+						});
 					}
 				}
 			});
@@ -181,35 +183,33 @@ public class Goal1d : MonoBehaviour
 					{
 						Social.ReportProgress("ACHIEVEMENT_ID_K", 100.0f, (bool success2) => {
 						});
+					}
 
-						// The +1 counts GemCollected1d, which was set after Start read gc1d as 0.
-						if(three == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {
-							});
-						}
-						else if(five == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_I", 100.0f, (bool success2) => {
-							});
-						}
-						else if(ten == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_H", 100.0f, (bool success2) => {
-							});
-						}
-						else if(fifteen == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_F", 100.0f, (bool success2) => {
-							});
-						}
+					// The +1 counts GemCollected1d, which was set after Start read gc1d as 0.
+					if(three == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {
+						});
+					}
+					else if(five == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_I", 100.0f, (bool success2) => {
+						});
+					}
+					else if(ten == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_H", 100.0f, (bool success2) => {
+						});
+					}
+					else if(fifteen == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_F", 100.0f, (bool success2) => {
+						});
 					}
 				}
 			});
 		}
 
-		// OnTriggerEnter has no tag check, so any collider entering the trigger runs the
-		// completion steps.
 		audio.Play();
 
 		UIManager = GameObject.Find("UIManager");

@@ -118,6 +118,8 @@ public class Goal1e : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
+		if (other.tag != "Player")
+			return;
 		td = FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;
 		gd = FindObjectOfType(typeof(GemDisplay)) as GemDisplay;
 
@@ -147,36 +149,36 @@ public class Goal1e : MonoBehaviour
 					// the achievement unlocked.
 					Social.ReportProgress("ACHIEVEMENT_ID_L", 100.0f, (bool success2) => {
 					});
-					// Gem flags are 0 or 1, so this is true only while no stage has a gem flag
+					// Trophy flags are 0 or 1, so this is true only while no stage has a trophy flag
 					// stored as of Start.
-					if(one > gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e)
+					if(one > tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e)
 					{
 						Social.ReportProgress("ACHIEVEMENT_ID_C", 100.0f, (bool success2) => {
 						});
+					}
 
-						// The sum uses tc1e as it was read in Start, which was 0, so the +1 stands
-						// for this stage. Example: four earlier stages flagged gives 4 + 1 = 5,
-						// which selects ACHIEVEMENT_ID_D.
-						if(three == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {
-							});
-						}
-						else if(five == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {
-							});
-						}
-						else if(ten == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {
-							});
-						}
-						else if(fifteen == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {
-							});
-						}
+					// The sum uses tc1e as it was read in Start, which was 0, so the +1 stands
+					// for this stage. Example: four earlier stages flagged gives 4 + 1 = 5,
+					// which selects ACHIEVEMENT_ID_D.
+					if(three == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {
+						});
+					}
+					else if(five == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {
+						});
+					}
+					else if(ten == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {
+						});
+					}
+					else if(fifteen == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {
+						});
 					}
 				}
 			});
@@ -194,35 +196,34 @@ public class Goal1e : MonoBehaviour
 					{
 						Social.ReportProgress("ACHIEVEMENT_ID_K", 100.0f, (bool success2) => {
 						});
+					}
 
-						// The +1 counts GemCollected1e, which was just set but is not in the
-						// cached gc1e.
-						if(three == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {
-							});
-						}
-						else if(five == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_I", 100.0f, (bool success2) => {
-							});
-						}
-						else if(ten == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_H", 100.0f, (bool success2) => {
-							});
-						}
-						else if(fifteen == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
-						{
-							Social.ReportProgress("ACHIEVEMENT_ID_F", 100.0f, (bool success2) => {
-							});
-						}
+					// The +1 counts GemCollected1e, which was just set but is not in the
+					// cached gc1e.
+					if(three == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {
+						});
+					}
+					else if(five == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_I", 100.0f, (bool success2) => {
+						});
+					}
+					else if(ten == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_H", 100.0f, (bool success2) => {
+						});
+					}
+					else if(fifteen == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1)
+					{
+						Social.ReportProgress("ACHIEVEMENT_ID_F", 100.0f, (bool success2) => {
+						});
 					}
 				}
 			});
 		}
 
-		// Any collider entering the trigger reaches this point, not just the player.
 		audio.Play();
 
 		UIManager = GameObject.Find("UIManager");

@@ -126,8 +126,10 @@ public class Goal2a : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter(Collider other) {
+		if (other.tag != "Player")
+			return;
 		// A TrophyDisplay and a GemDisplay are expected in the scene; their counts are sampled the
-		// moment something enters.
+		// moment the player enters.
 		td = (TrophyDisplay) GameObject.FindObjectOfType (typeof(TrophyDisplay));
 		gd = (GemDisplay) GameObject.FindObjectOfType (typeof(GemDisplay));
 
@@ -143,28 +145,28 @@ public class Goal2a : MonoBehaviour {
 				if (success) {
 					
 
-					// Runs only when the gem flags read at Start sum to less than one.
-					if (one > (gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e)) {
+					// Runs only when the trophy flags read at Start sum to less than one.
+					if (one > (tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e)) {
 
 						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_C", 100.0f, (bool success2) => {
 						});
+					}
 
-						// The +1 counts the flag just stored, which the Start values lack.
-						// Example: two flags set at Start gives 2 + 1 = 3, which reports B. The
-						// else-if chain reports at most one milestone, and only on an exact match.
-						if (three == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {
-							});
-						} else if (five == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {
-							});
-						} else if (ten == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {
-							});
-						} else if (fifteen == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {
-							});
-						}
+					// The +1 counts the flag just stored, which the Start values lack.
+					// Example: two flags set at Start gives 2 + 1 = 3, which reports B. The
+					// else-if chain reports at most one milestone, and only on an exact match.
+					if (three == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {
+						});
+					} else if (five == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {
+						});
+					} else if (ten == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {
+						});
+					} else if (fifteen == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {
+						});
 					}
 				}
 				
@@ -182,29 +184,29 @@ public class Goal2a : MonoBehaviour {
 						
 						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_K", 100.0f, (bool success2) => {
 						});
-						
-						// Same +1 rule for gems: four flags at Start gives 4 + 1 = 5, which
-						// reports I.
-						if (three == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {
-							});
-						} else if (five == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_I", 100.0f, (bool success2) => {
-							});
-						} else if (ten == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_H", 100.0f, (bool success2) => {
-							});
-						} else if (fifteen == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_F", 100.0f, (bool success2) => {
-							});
-						}
+					}
+					
+					// Same +1 rule for gems: four flags at Start gives 4 + 1 = 5, which
+					// reports I.
+					if (three == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {
+						});
+					} else if (five == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_I", 100.0f, (bool success2) => {
+						});
+					} else if (ten == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_H", 100.0f, (bool success2) => {
+						});
+					} else if (fifteen == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_F", 100.0f, (bool success2) => {
+						});
 					}
 				}
 				
 			});
 		}
 
-		// The completion steps run for any collider entering, whatever the counts.
+		// The completion steps run for the player, whatever the counts.
 		audio.Play ();
 		UIManager = GameObject.Find ("UIManager");
 		ui = UIManager.GetComponent<LevelUIManager> ();

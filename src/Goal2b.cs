@@ -125,7 +125,9 @@ public class Goal2b : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter(Collider other) {
-		// Assumes both displays exist in the scene; their counts are taken the moment something
+		if (other.tag != "Player")
+			return;
+		// Assumes both displays exist in the scene; their counts are taken the moment the player
 		// enters.
 		td = (TrophyDisplay) GameObject.FindObjectOfType (typeof(TrophyDisplay));
 		gd = (GemDisplay) GameObject.FindObjectOfType (typeof(GemDisplay));
@@ -142,28 +144,28 @@ public class Goal2b : MonoBehaviour {
 				if (success) {
 					
 					
-					// Proceeds only if the gem flags read at Start sum to below one.
-					if (one > (gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e)) {
+					// Proceeds only if the trophy flags read at Start sum to below one.
+					if (one > (tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e)) {
 						
 						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_C", 100.0f, (bool success2) => {
 						});
-						
-						// +1 stands for the flag just stored, which the Start values do not
-						// include. Example: nine flags at Start gives 9 + 1 = 10, which reports E.
-						// At most one milestone is reported, and only on an exact total.
-						if (three == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {
-							});
-						} else if (five == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {
-							});
-						} else if (ten == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {
-							});
-						} else if (fifteen == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {
-							});
-						}
+					}
+					
+					// +1 stands for the flag just stored, which the Start values do not
+					// include. Example: nine flags at Start gives 9 + 1 = 10, which reports E.
+					// At most one milestone is reported, and only on an exact total.
+					if (three == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {
+						});
+					} else if (five == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {
+						});
+					} else if (ten == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {
+						});
+					} else if (fifteen == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {
+						});
 					}
 				}
 				
@@ -181,29 +183,29 @@ public class Goal2b : MonoBehaviour {
 						
 						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_K", 100.0f, (bool success2) => {
 						});
-						
-						// Gem milestones use the same +1: fourteen flags at Start gives 15, which
-						// reports F.
-						if (three == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {
-							});
-						} else if (five == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_I", 100.0f, (bool success2) => {
-							});
-						} else if (ten == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_H", 100.0f, (bool success2) => {
-							});
-						} else if (fifteen == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_F", 100.0f, (bool success2) => {
-							});
-						}
+					}
+					
+					// Gem milestones use the same +1: fourteen flags at Start gives 15, which
+					// reports F.
+					if (three == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {
+						});
+					} else if (five == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_I", 100.0f, (bool success2) => {
+						});
+					} else if (ten == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_H", 100.0f, (bool success2) => {
+						});
+					} else if (fifteen == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_F", 100.0f, (bool success2) => {
+						});
 					}
 				}
 				
 			});
 		}
 		
-		// These completion steps run for every entering collider, whatever the counts.
+		// These completion steps run for the player, whatever the counts.
 		audio.Play ();
 		UIManager = GameObject.Find ("UIManager");
 		ui = UIManager.GetComponent<LevelUIManager> ();

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Goal trigger for level 2c. Any collider entering it saves the trophy and gem flags for this
+/// Goal trigger for level 2c. The player entering it saves the trophy and gem flags for this
 /// level, reports achievements and shows the level-complete screen. The component needs a
 /// CapsuleCollider because Awake sets that collider as a trigger.
 /// </summary>
@@ -132,11 +132,13 @@ public class Goal2c : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs for any collider, not just the player, and runs again on every re-entry. The saved
+	/// Runs for the player only, and again on every re-entry. The saved
 	/// flags keep an achievement block from running twice in one scene, because tc2c and gc2c are
 	/// only set from Start.
 	/// </summary>
 	void OnTriggerEnter(Collider other){		
+        if(other.tag != "Player")
+            return;
         // Needs a TrophyDisplay and a GemDisplay in the scene. If either is missing, the next
         // lines throw before anything is saved.
         td = FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;

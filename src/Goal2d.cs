@@ -127,10 +127,12 @@ public class Goal2d : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Fires for any entering collider, so a falling body can complete the level. Entering again
+	/// Only the player entering completes the level. Entering again
 	/// replays the sound, the save and the screen.
 	/// </summary>
 	void OnTriggerEnter(Collider other){			
+        if(other.tag != "Player")
+            return;
         // Both display components must exist in the scene, or the next lines throw before anything
         // is saved.
         td = FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;

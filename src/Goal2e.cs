@@ -156,6 +156,8 @@ public class Goal2e : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider other)
 	{
+		if(other.tag != "Player")
+			return;
 		// The displays are looked up on each entry. Both must exist in the scene, or the reads
 		// below fail.
 		td = FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;
@@ -186,37 +188,37 @@ public class Goal2e : MonoBehaviour {
 					});
 					
 					//got all trophies
-					if (one > gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e) {  
+					if (one > tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e) {  
 						Social.ReportProgress("ACHIEVEMENT_ID_C", 100.0, (bool success2) => {
 							// handle success or failure
 						});
-						// The fields still hold the values read in Start, before the SetInt above,
-						// so adding 1 counts this stage. Example: two stages flagged earlier gives
-						// 2 + 1 = 3, which reports B.
-						if (three == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {  
-							//currently 2 trophies
-							Social.ReportProgress("ACHIEVEMENT_ID_B", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						} 
-						else if (five == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							//currently 4 trophies
-							Social.ReportProgress("ACHIEVEMENT_ID_D", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
-						else if (ten == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							//currently 9 trophies
-							Social.ReportProgress("ACHIEVEMENT_ID_E", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
-						else if (fifteen == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							//currently 14 trophies
-							Social.ReportProgress("ACHIEVEMENT_ID_G", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
+					}
+					// The fields still hold the values read in Start, before the SetInt above,
+					// so adding 1 counts this stage. Example: two stages flagged earlier gives
+					// 2 + 1 = 3, which reports B.
+					if (three == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {  
+						//currently 2 trophies
+						Social.ReportProgress("ACHIEVEMENT_ID_B", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					} 
+					else if (five == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						//currently 4 trophies
+						Social.ReportProgress("ACHIEVEMENT_ID_D", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					}
+					else if (ten == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						//currently 9 trophies
+						Social.ReportProgress("ACHIEVEMENT_ID_E", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					}
+					else if (fifteen == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						//currently 14 trophies
+						Social.ReportProgress("ACHIEVEMENT_ID_G", 100.0, (bool success2) => {
+							// handle success or failure
+						});
 					}
 				}
 			});
@@ -234,32 +236,32 @@ public class Goal2e : MonoBehaviour {
 						Social.ReportProgress("ACHIEVEMENT_ID_K", 100.0, (bool success2) => {
 							// handle success or failure
 						});
-						// The extra 1 counts this stage on top of the flags read in Start.
-						// Example: four earlier gives 4 + 1 = 5, which reports I.
-						if (three == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {  
-							//currently 2 mushrooms
-							Social.ReportProgress("ACHIEVEMENT_ID_J", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						} 
-						else if (five == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							//currently 4 mushrooms
-							Social.ReportProgress("ACHIEVEMENT_ID_I", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
-						else if (ten == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							//currently 9 mushrooms
-							Social.ReportProgress("ACHIEVEMENT_ID_H", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
-						else if (fifteen == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							//currently 14 mushrooms
-							Social.ReportProgress("ACHIEVEMENT_ID_F", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
+					}
+					// The extra 1 counts this stage on top of the flags read in Start.
+					// Example: four earlier gives 4 + 1 = 5, which reports I.
+					if (three == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {  
+						//currently 2 mushrooms
+						Social.ReportProgress("ACHIEVEMENT_ID_J", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					} 
+					else if (five == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						//currently 4 mushrooms
+						Social.ReportProgress("ACHIEVEMENT_ID_I", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					}
+					else if (ten == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						//currently 9 mushrooms
+						Social.ReportProgress("ACHIEVEMENT_ID_H", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					}
+					else if (fifteen == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						//currently 14 mushrooms
+						Social.ReportProgress("ACHIEVEMENT_ID_F", 100.0, (bool success2) => {
+							// handle success or failure
+						});
 					}
 				}
 			});

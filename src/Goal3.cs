@@ -24,8 +24,9 @@ public class Goal3 : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other) {
-		// Any collider entering, tagged or not, loads the level immediately.
-		Application.LoadLevel("Level11");
+		// Only the player entering loads the level, and at once.
+		if(other.tag == "Player")
+			Application.LoadLevel("Level11");
 	}
 
 	void OnTriggerExit(Collider other) {

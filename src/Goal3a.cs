@@ -151,6 +151,8 @@ public class Goal3a : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider other)
 	{
+		if(other.tag != "Player")
+			return;
 		// The displays are looked up on each entry. Both must be present in the scene.
 		td = FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;
 		gd = FindObjectOfType(typeof(GemDisplay)) as GemDisplay;
@@ -166,37 +168,37 @@ public class Goal3a : MonoBehaviour {
 				if (success) {
 					
 					//got all trophies
-					if (one > gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e) {  
+					if (one > tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e) {  
 						Social.ReportProgress("ACHIEVEMENT_ID_C", 100.0, (bool success2) => {
 							// handle success or failure
 						});
-						// The sum uses the values read in Start, before the SetInt, so adding 1
-						// counts this stage. Example: nine earlier gives 9 + 1 = 10, which reports
-						// E.
-						if (three == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {  
-							//currently 2 trophies
-							Social.ReportProgress("ACHIEVEMENT_ID_B", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						} 
-						else if (five == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							//currently 4 trophies
-							Social.ReportProgress("ACHIEVEMENT_ID_D", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
-						else if (ten == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							//currently 9 trophies
-							Social.ReportProgress("ACHIEVEMENT_ID_E", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
-						else if (fifteen == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
-							//currently 14 trophies
-							Social.ReportProgress("ACHIEVEMENT_ID_G", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
+					}
+					// The sum uses the values read in Start, before the SetInt, so adding 1
+					// counts this stage. Example: nine earlier gives 9 + 1 = 10, which reports
+					// E.
+					if (three == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {  
+						//currently 2 trophies
+						Social.ReportProgress("ACHIEVEMENT_ID_B", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					} 
+					else if (five == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						//currently 4 trophies
+						Social.ReportProgress("ACHIEVEMENT_ID_D", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					}
+					else if (ten == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						//currently 9 trophies
+						Social.ReportProgress("ACHIEVEMENT_ID_E", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					}
+					else if (fifteen == tc1a + tc1b + tc1c + tc1d + tc1e + tc2a + tc2b + tc2c + tc2d + tc2e + tc3a + tc3b + tc3c + tc3d + tc3e + 1) {
+						//currently 14 trophies
+						Social.ReportProgress("ACHIEVEMENT_ID_G", 100.0, (bool success2) => {
+							// handle success or failure
+						});
 					}
 				}
 			});
@@ -213,32 +215,32 @@ public class Goal3a : MonoBehaviour {
 						Social.ReportProgress("ACHIEVEMENT_ID_K", 100.0, (bool success2) => {
 							// handle success or failure
 						});
-						// The extra 1 counts this stage. Example: fourteen earlier gives 14 + 1 =
-						// 15, which reports F.
-						if (three == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {  
-							//currently 2 mushrooms
-							Social.ReportProgress("ACHIEVEMENT_ID_J", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						} 
-						else if (five == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							//currently 4 mushrooms
-							Social.ReportProgress("ACHIEVEMENT_ID_I", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
-						else if (ten == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							//currently 9 mushrooms
-							Social.ReportProgress("ACHIEVEMENT_ID_H", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
-						else if (fifteen == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
-							//currently 14 mushrooms
-							Social.ReportProgress("ACHIEVEMENT_ID_F", 100.0, (bool success2) => {
-								// handle success or failure
-							});
-						}
+					}
+					// The extra 1 counts this stage. Example: fourteen earlier gives 14 + 1 =
+					// 15, which reports F.
+					if (three == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {  
+						//currently 2 mushrooms
+						Social.ReportProgress("ACHIEVEMENT_ID_J", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					} 
+					else if (five == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						//currently 4 mushrooms
+						Social.ReportProgress("ACHIEVEMENT_ID_I", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					}
+					else if (ten == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						//currently 9 mushrooms
+						Social.ReportProgress("ACHIEVEMENT_ID_H", 100.0, (bool success2) => {
+							// handle success or failure
+						});
+					}
+					else if (fifteen == gc1a + gc1b + gc1c + gc1d + gc1e + gc2a + gc2b + gc2c + gc2d + gc2e + gc3a + gc3b + gc3c + gc3d + gc3e + 1) {
+						//currently 14 mushrooms
+						Social.ReportProgress("ACHIEVEMENT_ID_F", 100.0, (bool success2) => {
+							// handle success or failure
+						});
 					}
 				}
 			});

@@ -119,6 +119,8 @@ public class Goal3b : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other) {
+		if ( other.tag != "Player" )
+			return;
 		td = FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;
 		gd = FindObjectOfType(typeof(GemDisplay)) as GemDisplay;
 		trophiesCollectedthisLevel = td.trophiesCollected;

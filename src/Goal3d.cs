@@ -88,10 +88,12 @@ public class Goal3d : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs for any collider that enters, not only the player. A TrophyDisplay and a GemDisplay
+	/// Only the player entering completes the level. A TrophyDisplay and a GemDisplay
 	/// must be in the scene.
 	/// </summary>
 	void OnTriggerEnter(Collider other) {
+		if (other.tag != "Player")
+			return;
 		td = FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;
 		gd = FindObjectOfType(typeof(GemDisplay)) as GemDisplay;
 		trophiesCollectedthisLevel = td.trophiesCollected;
@@ -102,9 +104,10 @@ public class Goal3d : MonoBehaviour {
 			PlayerPrefs.SetInt("TrophyCollected3d", 1);
 			Social.localUser.Authenticate((bool success) => {
 				// Authenticate answers later, and the callback reads the fields as they are then.
-				// The gem sum stays below one only while every gem flag read in Start is 0.
-				if (success == true && one > gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e) {
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_C", 100.0f, (bool success2) => {});
+				if (success == true) {
+					// The trophy sum stays below one only while every trophy flag read in Start is 0.
+					if (one > tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e)
+						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_C", 100.0f, (bool success2) => {});
 					// The +1 counts the trophy just earned, which the tc fields from Start do not
 					// include yet. For example, two earlier flags give 2 + 1 == three, so ID_B is
 					// reported. The else-if chain reports at most one milestone, and only on an
@@ -127,8 +130,9 @@ public class Goal3d : MonoBehaviour {
 		if (gemsCollectedthisLevel == 20 && gc3d != 1) {
 			PlayerPrefs.SetInt("GemCollected3d", 1);
 			Social.localUser.Authenticate((bool success) => {
-				if (success == true && one > gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e) {
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_K", 100.0f, (bool success2) => {});
+				if (success == true) {
+					if (one > gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e)
+						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_K", 100.0f, (bool success2) => {});
 					if (three == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1) {
 						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {});
 					}

@@ -88,10 +88,12 @@ public class Goal3e : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs for any collider that enters, not only the player. A TrophyDisplay and a GemDisplay
+	/// Only the player entering completes the level. A TrophyDisplay and a GemDisplay
 	/// must be in the scene.
 	/// </summary>
 	void OnTriggerEnter(Collider other) {
+		if (other.tag != "Player")
+			return;
 		td = FindObjectOfType(typeof(TrophyDisplay)) as TrophyDisplay;
 		gd = FindObjectOfType(typeof(GemDisplay)) as GemDisplay;
 		trophiesCollectedthisLevel = td.trophiesCollected;
@@ -110,26 +112,25 @@ public class Goal3e : MonoBehaviour {
 			Social.localUser.Authenticate((bool success) => {
 				if (success == true) {
 					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_N", 100.0f, (bool success2) => {});
-					// ID_C and the milestone checks need every gem flag read in Start to add up to
-					// 0.
-					if (one > gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e) {
+					// ID_C needs every trophy flag read in Start to add up to 0.
+					if (one > tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e) {
 						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_C", 100.0f, (bool success2) => {});
-						// The +1 adds this level's trophy, since tc3e still holds its value from
-						// Start. For example, four earlier flags give 4 + 1 == five, so ID_D is
-						// reported. Only one milestone can match per entry, and only on an exact
-						// total.
-						if (three == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1) {
-							Social.ReportProgress("YOUR_ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {});
-						}
-						else if (five == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1) {
-							Social.ReportProgress("YOUR_ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {});
-						}
-						else if (ten == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1) {
-							Social.ReportProgress("YOUR_ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {});
-						}
-						else if (fifteen == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1) {
-							Social.ReportProgress("YOUR_ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {});
-						}
+					}
+					// The +1 adds this level's trophy, since tc3e still holds its value from
+					// Start. For example, four earlier flags give 4 + 1 == five, so ID_D is
+					// reported. Only one milestone can match per entry, and only on an exact
+					// total.
+					if (three == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1) {
+						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_B", 100.0f, (bool success2) => {});
+					}
+					else if (five == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1) {
+						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_D", 100.0f, (bool success2) => {});
+					}
+					else if (ten == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1) {
+						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_E", 100.0f, (bool success2) => {});
+					}
+					else if (fifteen == tc1a+tc1b+tc1c+tc1d+tc1e+tc2a+tc2b+tc2c+tc2d+tc2e+tc3a+tc3b+tc3c+tc3d+tc3e+1) {
+						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_G", 100.0f, (bool success2) => {});
 					}
 				}
 			});
@@ -138,8 +139,9 @@ public class Goal3e : MonoBehaviour {
 			PlayerPrefs.SetInt("GemCollected3e", 1);
 			// The callback runs once sign-in answers, reading the fields as they are then.
 			Social.localUser.Authenticate((bool success) => {
-				if (success == true && one > gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e) {
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID_K", 100.0f, (bool success2) => {});
+				if (success == true) {
+					if (one > gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e)
+						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_K", 100.0f, (bool success2) => {});
 					if (three == gc1a+gc1b+gc1c+gc1d+gc1e+gc2a+gc2b+gc2c+gc2d+gc2e+gc3a+gc3b+gc3c+gc3d+gc3e+1) {
 						Social.ReportProgress("YOUR_ACHIEVEMENT_ID_J", 100.0f, (bool success2) => {});
 					}

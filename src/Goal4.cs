@@ -24,8 +24,9 @@ public class Goal4 : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other) {
-		// Every entering collider loads this scene at once, before any stay counting runs.
-		Application.LoadLevel("Level5");
+		// The player entering loads this scene at once, before any stay counting runs.
+		if(other.tag == "Player")
+			Application.LoadLevel("Level5");
 	}
 
 	void OnTriggerExit(Collider other) {

@@ -25,8 +25,9 @@ public class Goal5 : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other) {
-		// This fires for any entering collider, not only the player.
-		Application.LoadLevel("Level6");
+		// This fires for any entering collider, but only the player loads the level.
+		if(other.tag == "Player")
+			Application.LoadLevel("Level6");
 	}
 
 	void OnTriggerExit(Collider other) {

@@ -37,11 +37,12 @@ public class Goal6 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Any collider triggers the load, and the time counter is not checked.
+	/// Only the player triggers the load, and the time counter is not checked.
 	/// </summary>
 	void OnTriggerEnter (Collider other)
 	{
-		Application.LoadLevel("Level10");
+		if (other.tag == "Player")
+			Application.LoadLevel("Level10");
 	}
 	
 	void OnTriggerExit (Collider other)

@@ -37,11 +37,12 @@ public class Goal7 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Any collider triggers the load, and the time counter is not checked.
+	/// Only the player triggers the load, and the time counter is not checked.
 	/// </summary>
 	void OnTriggerEnter (Collider other)
 	{
-		Application.LoadLevel("Level8");
+		if (other.tag == "Player")
+			Application.LoadLevel("Level8");
 	}
 	
 	void OnTriggerExit (Collider other)

@@ -214,8 +214,8 @@ public class SelectLevel : MonoBehaviour {
 		
 		
 		// Unlock chain: finishing a stage removes the next stage's lock, e.g. is1b == 1 hides
-		// Lock1c. Finishing a world's last stage (1e, 2e) removes the next world's lock instead. A
-		// lock stays shown when its flag is 0 or any value other than 1.
+		// Lock1c. Finishing a world's last stage (1e, 2e, 3e) removes the next world's lock
+		// instead. A lock stays shown when its flag is 0 or any value other than 1.
 		if (isLevelOneCompleted == 1)
 		{
 			NGUITools.SetActive(L1b, false);	
@@ -285,6 +285,11 @@ public class SelectLevel : MonoBehaviour {
 		{
 			NGUITools.SetActive(L3e, false);	
 		}		
+
+		if (is3e == 1)
+		{
+			NGUITools.SetActive(L4, false);
+		}
 	}
 	
 	// Update is called once per frame

@@ -167,12 +167,18 @@ public class LevelTests : HostTest
 	}
 
 	[Fact]
-	public void EveryStageGoalSavesItsOwnCompletionKey()
+	public void EveryStageGoalIsCompletedByThePlayerAloneAndSavesItsOwnCompletionKey()
 	{
 		for (int i = 0; i < goals.Length; i++)
 		{
 			Clear();
-			GameObject goal = BuildStage(goals[i], 0, 0);
+			GooglePlayGames.PlayGamesPlatform.Activate();
+			GameObject goal = BuildStage(goals[i], 3, 20);
+			goal.SendMessage("OnTriggerEnter", Body("Crate", "Untagged"));
+			Assert.Empty(completionKeys.Where(key => PlayerPrefs.GetInt(key, 0) == 1));
+			Assert.Empty(GooglePlayGames.PlayGamesPlatform.Instance.reportedProgress);
+			Assert.False(Shown("LevelComplete"));
+
 			goal.SendMessage("OnTriggerEnter", Body("Player", "Player"));
 			Assert.Equal(completionKeys[i], completionKeys.Single(key => PlayerPrefs.GetInt(key, 0) == 1));
 		}
@@ -200,6 +206,29 @@ public class LevelTests : HostTest
 		Assert.Equal(1, PlayerPrefs.GetInt("IsLevel1bCompleted", 0));
 	}
 
+	/// <summary>
+	/// What each stage goal reports for the first trophy set, the third trophy set and the third gem
+	/// set, and what it reports on every clear.
+	/// </summary>
+	static readonly (string goal, string firstTrophies, string thirdTrophies, string thirdGems, string everyClear)[] achievements =
+	{
+		("Goal1", "ACHIEVEMENT_ID_02", "ACHIEVEMENT_ID_01", "ACHIEVEMENT_ID_09", null),
+		("Goal1b", "ACHIEVEMENT_ID_FIRST_TROPHY", "ACHIEVEMENT_ID_3_TROPHIES", "ACHIEVEMENT_ID_3_GEMS", null),
+		("Goal1c", "ACHIEVEMENT_ID_FIRST_TROPHY", "ACHIEVEMENT_ID_3_TROPHIES", "ACHIEVEMENT_ID_3_GEMS", null),
+		("Goal1d", "ACHIEVEMENT_ID_C", "ACHIEVEMENT_ID_B", "ACHIEVEMENT_ID_J", null),
+		("Goal1e", "ACHIEVEMENT_ID_C", "ACHIEVEMENT_ID_B", "ACHIEVEMENT_ID_J", "ACHIEVEMENT_ID_L"),
+		("Goal2a", "YOUR_ACHIEVEMENT_ID_C", "YOUR_ACHIEVEMENT_ID_B", "YOUR_ACHIEVEMENT_ID_J", null),
+		("Goal2b", "YOUR_ACHIEVEMENT_ID_C", "YOUR_ACHIEVEMENT_ID_B", "YOUR_ACHIEVEMENT_ID_J", null),
+		("Goal2c", "YOUR_ACHIEVEMENT_ID_2", "YOUR_ACHIEVEMENT_ID_1", "YOUR_ACHIEVEMENT_ID_9", null),
+		("Goal2d", "YOUR_ACHIEVEMENT_ID_2", "YOUR_ACHIEVEMENT_ID_1", "YOUR_ACHIEVEMENT_ID_9", null),
+		("Goal2e", "ACHIEVEMENT_ID_C", "ACHIEVEMENT_ID_B", "ACHIEVEMENT_ID_J", "ACHIEVEMENT_ID_M"),
+		("Goal3a", "ACHIEVEMENT_ID_C", "ACHIEVEMENT_ID_B", "ACHIEVEMENT_ID_J", null),
+		("Goal3b", "ACHIEVEMENT_ID_C", "ACHIEVEMENT_ID_B", "ACHIEVEMENT_ID_J", null),
+		("Goal3c", "ACHIEVEMENT_ID_C", "ACHIEVEMENT_ID_B", "ACHIEVEMENT_ID_J", null),
+		("Goal3d", "YOUR_ACHIEVEMENT_ID_C", "YOUR_ACHIEVEMENT_ID_B", "YOUR_ACHIEVEMENT_ID_J", null),
+		("Goal3e", "YOUR_ACHIEVEMENT_ID_C", "YOUR_ACHIEVEMENT_ID_B", "YOUR_ACHIEVEMENT_ID_J", "YOUR_ACHIEVEMENT_ID_N"),
+	};
+
 	[Fact]
 	public void FirstFullSetReportsTheFirstAchievementAndLaterOnesTheirMilestone()
 	{
@@ -208,12 +237,31 @@ public class LevelTests : HostTest
 		Assert.Equal(new[] { "ACHIEVEMENT_ID_FIRST_GEMS", "ACHIEVEMENT_ID_FIRST_TROPHY" },
 			GooglePlayGames.PlayGamesPlatform.Instance.reportedProgress.Keys.OrderBy(id => id));
 
-		Clear();
-		GooglePlayGames.PlayGamesPlatform.Activate();
-		PlayerPrefs.SetInt("TrophyCollected1a", 1);
-		PlayerPrefs.SetInt("TrophyCollected2c", 1);
-		BuildStage("Goal1b", 3, 0).SendMessage("OnTriggerEnter", Body("Player", "Player"));
-		Assert.Equal("ACHIEVEMENT_ID_3_TROPHIES", GooglePlayGames.PlayGamesPlatform.Instance.reportedProgress.Keys.Single());
+		foreach (var stage in achievements)
+		{
+			string own = stage.goal == "Goal1" ? "1a" : stage.goal.Substring(4);
+			string[] earlier = new[] { "1a", "2c", "3e" }.Where(other => other != own).Take(2).ToArray();
+
+			// A gem set from an earlier play leaves this trophy set the first.
+			Clear();
+			GooglePlayGames.PlayGamesPlatform.Activate();
+			PlayerPrefs.SetInt("GemCollected" + earlier[0], 1);
+			BuildStage(stage.goal, 3, 0).SendMessage("OnTriggerEnter", Body("Player", "Player"));
+			Assert.Equal(new[] { stage.firstTrophies, stage.everyClear }.Where(id => id != null).OrderBy(id => id),
+				GooglePlayGames.PlayGamesPlatform.Instance.reportedProgress.Keys.OrderBy(id => id));
+
+			// After two earlier trophy and gem sets, these are the third of each.
+			Clear();
+			GooglePlayGames.PlayGamesPlatform.Activate();
+			foreach (string other in earlier)
+			{
+				PlayerPrefs.SetInt("TrophyCollected" + other, 1);
+				PlayerPrefs.SetInt("GemCollected" + other, 1);
+			}
+			BuildStage(stage.goal, 3, 20).SendMessage("OnTriggerEnter", Body("Player", "Player"));
+			Assert.Equal(new[] { stage.thirdTrophies, stage.thirdGems, stage.everyClear }.Where(id => id != null).OrderBy(id => id),
+				GooglePlayGames.PlayGamesPlatform.Instance.reportedProgress.Keys.OrderBy(id => id));
+		}
 	}
 
 	[Fact]
@@ -269,9 +317,12 @@ public class LevelTests : HostTest
 		};
 		foreach (var exit in exits)
 		{
+			Application.LoadLevel("");
 			pad = Make("Exit");
 			pad.AddComponent(exit.script);
 			pad.SendMessage("OnTriggerEnter", Body("Crate", "Untagged"));
+			Assert.Equal("", Application.loadedLevelName);
+			pad.SendMessage("OnTriggerEnter", Body("Player", "Player"));
 			Assert.Equal(exit.level, Application.loadedLevelName);
 		}
 	}

@@ -122,7 +122,7 @@ public class MenuTests : HostTest
 			("IsLevel1dCompleted", "Lock1e"), ("IsLevel1eCompleted", "Lock2"), ("IsLevel2aCompleted", "Lock2b"),
 			("IsLevel2bCompleted", "Lock2c"), ("IsLevel2cCompleted", "Lock2d"), ("IsLevel2dCompleted", "Lock2e"),
 			("IsLevel2eCompleted", "Lock3"), ("IsLevel3aCompleted", "Lock3b"), ("IsLevel3bCompleted", "Lock3c"),
-			("IsLevel3cCompleted", "Lock3d"), ("IsLevel3dCompleted", "Lock3e"),
+			("IsLevel3cCompleted", "Lock3d"), ("IsLevel3dCompleted", "Lock3e"), ("IsLevel3eCompleted", "Lock4"),
 		};
 		foreach (var link in chain)
 		{
