@@ -116,7 +116,7 @@ public class Goal1b : MonoBehaviour {
 		}
 		if (other.tag == "Player")
 		{
-			counter = counter + Time.deltaTime*1;
+			counter = counter + Time.deltaTime;
 		}
 	}
 	

@@ -111,7 +111,7 @@ public class Goal1c : MonoBehaviour {
 		}
 		if (other.tag == "Player")
 		{
-			counter = counter + Time.deltaTime*1;
+			counter = counter + Time.deltaTime;
 		}
 	}
 	

@@ -19,7 +19,7 @@ public class TrophyDisplay : MonoBehaviour {
 		UILabel myLabel = GetComponent<UILabel> ();
 
 		// Shows e.g. " 2 / 3", with the total fixed at 3 in Start. Needs a UILabel on this object.
-		myLabel.text = " " + trophiesCollected.ToString () + " / "+trophiesInLevel.ToString()+"";
+		myLabel.text = " " + trophiesCollected.ToString () + " / "+trophiesInLevel.ToString();
 
 	}
 }
