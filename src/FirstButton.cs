@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class FirstButton : MonoBehaviour {
 
-		private GameObject button;
-		private GameObject button2;
+		private GameObject startButton;
+		private GameObject dialogueButton;
 		private GameObject mainCam;
 		private GameObject cam1;
 	private GameObject cam2;
@@ -26,10 +26,10 @@ public class FirstButton : MonoBehaviour {
 		d3.renderer.enabled = false;
 		d4 = GameObject.Find ("dialogueelder3");
 		d4.renderer.enabled = false;
-			button = GameObject.Find ("StartButton");
-			button2 = GameObject.Find ("DialogueButton");
+			startButton = GameObject.Find ("StartButton");
+			dialogueButton = GameObject.Find ("DialogueButton");
 			// Hidden until OnClick swaps it in for the start button.
-			button2.SetActive(false);
+			dialogueButton.SetActive(false);
 			mainCam = GameObject.Find ("MainCam");
 			cam1 = GameObject.Find ("Cam1");
 			cam2 = GameObject.Find ("Cam2");
@@ -37,8 +37,8 @@ public class FirstButton : MonoBehaviour {
 		void OnClick() {
 			// Turning off the main camera hands rendering to whatever other camera is active.
 			mainCam.SetActive(false);
-			button2.SetActive(true);
-			button.SetActive (false);
+			dialogueButton.SetActive(true);
+			startButton.SetActive (false);
 		
 		}
 

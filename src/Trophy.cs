@@ -19,7 +19,7 @@ public class Trophy : MonoBehaviour {
 	TriggerParent triggerParent;
 
 	GUIManager gui;
-	TrophyDisplay[] TrophyManager;
+	TrophyDisplay[] trophyDisplays;
 	GemDisplay gd;
 
 	LevelUIManager lvlManager;
@@ -29,7 +29,7 @@ public class Trophy : MonoBehaviour {
 
 		lvlManager =FindObjectOfType(typeof(LevelUIManager)) as LevelUIManager;
 
-		TrophyManager =FindObjectsOfType(typeof(TrophyDisplay)) as TrophyDisplay[];
+		trophyDisplays =FindObjectsOfType(typeof(TrophyDisplay)) as TrophyDisplay[];
 
 		gd = FindObjectOfType(typeof(GemDisplay)) as GemDisplay;
 		gui = FindObjectOfType(typeof(GUIManager)) as GUIManager;
@@ -125,11 +125,11 @@ public class Trophy : MonoBehaviour {
 
 		if (other.tag == "Player" ){
 
-			CoinGet();
+			TrophyGet();
 		}
 	}
 
-	void CoinGet()
+	void TrophyGet()
 	{
 
 		lvlManager.ShowTrophyCollected();
@@ -143,9 +143,9 @@ public class Trophy : MonoBehaviour {
 		if(gui){	
 
 
-			foreach ( TrophyDisplay tt in TrophyManager)
+			foreach ( TrophyDisplay display in trophyDisplays)
 			{
-					tt.trophiesCollected +=1;
+					display.trophiesCollected +=1;
 
 			}
 		}
